@@ -15,6 +15,13 @@ namespace MasturbationCalculator.Views
             InitializeComponent();
         }
 
+        // Shows the completions stored when the page shows, so they include the sessions recorded since.
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            BindingContext = new AchievementsViewModule();
+        }
+
         private void CollectionView_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             var selectedAchievement = e.CurrentSelection.FirstOrDefault() as Achievement;

@@ -9,6 +9,11 @@ namespace MasturbationCalculator.Views {
         
         public StatisticsPage() {
             this.InitializeComponent();
+        }
+        
+        // Loads the stored figures each time the page shows, so they include the sessions recorded since.
+        protected override void OnAppearing() {
+            base.OnAppearing();
             MasturbationCalculator.ViewModels.StatisticsViewModule model = new global::MasturbationCalculator.ViewModels.StatisticsViewModule {
                 Total = global::Xamarin.Essentials.Preferences.Get("Total", 0),
                 LastTime = global::Xamarin.Essentials.Preferences.Get("LastTime", System.DateTime.MinValue)
