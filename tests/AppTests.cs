@@ -99,7 +99,8 @@ namespace MasturbationCalculator.Tests
             var moments = ((HistoryViewModule)screen.Page.BindingContext).History.Select(item => item.Date.ToString()).ToList();
             Assert.Equal(2, moments.Count);
             Assert.All(moments, moment => Assert.Contains(moment, history));
-            Assert.IsType<StatisticsPage>(Show("back") != null ? screen.Page : null);
+            Show("back");
+            Assert.IsType<StatisticsPage>(screen.Page);
         }
 
         [Fact]
@@ -134,7 +135,8 @@ namespace MasturbationCalculator.Tests
             Assert.Contains("[Next]", Show("Help"));
             Assert.IsType<HelpPage>(screen.Page);
             Assert.Contains("[Done]", Show("Next", "Next"));
-            Assert.IsType<MainPage>(Show("Done") != null ? screen.Page : null);
+            Show("Done");
+            Assert.IsType<MainPage>(screen.Page);
             Show("Achievements", "Help", "Skip");
             Assert.IsType<AchievementsPage>(screen.Page);
         }

@@ -1,5 +1,4 @@
 using System;
-using Xamarin.Essentials;
 
 namespace MasturbationCalculator.Models
 {
@@ -18,7 +17,7 @@ namespace MasturbationCalculator.Models
 
         public string Key => "Achievement " + Title;
 
-        public DateTime CompletedDate => Preferences.Get(Key, DateTime.MinValue);
+        public DateTime CompletedDate { get; set; }
 
         public bool Completed => CompletedDate != DateTime.MinValue;
     }

@@ -1,7 +1,6 @@
 // Stand-in for a Xamarin.Forms platform: no phone runs here, so this is the main thread, the timers, the theme and
 // the named sizes the app asks for, and a text screen that prints the page on screen and takes a line of input.
 using System;
-using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
