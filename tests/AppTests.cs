@@ -134,7 +134,8 @@ namespace MasturbationCalculator.Tests
         {
             Assert.Contains("[Next]", Show("Help"));
             Assert.IsType<HelpPage>(screen.Page);
-            Assert.Contains("[Done]", Show("Next", "Next"));
+            Assert.Contains("Statistics", Show("Next"));
+            Assert.Contains("[Done]", Show("Next"));
             Show("Done");
             Assert.IsType<MainPage>(screen.Page);
             Show("Achievements", "Help", "Skip");
