@@ -50,7 +50,7 @@ namespace Host
             var toolbarItem = Page.ToolbarItems.FirstOrDefault(item => item.Text == line);
             var button = buttons.FirstOrDefault(view => view.Text == line);
             if (button != null)
-                ((IButtonController)button).SendClicked();
+                button.SendClicked();
             else if (toolbarItem != null)
                 ((IMenuItemController)toolbarItem).Activate();
             else if (tab != null && !App.MainPage.Navigation.ModalStack.Any())
@@ -118,7 +118,7 @@ namespace Host
                         Draw(items.EmptyView, text);
                     break;
                 case Element parent:
-                    foreach (var child in ((IElementController)parent).LogicalChildren)
+                    foreach (var child in parent.LogicalChildren)
                         Draw(child, text);
                     break;
             }
